@@ -34,6 +34,41 @@ namespace IRMProxies.ibm.com {
             this.Url = "http://irmserver.example:9080/IRMWebServices/services/ClientControllerEJBBean";
         }
         
+        [System.Web.Services.Protocols.SoapRpcMethodAttribute("", RequestNamespace="http://ibm.com", ResponseNamespace="http://ibm.com")]
+        [return: System.Xml.Serialization.SoapElementAttribute("getDataSourceListReturn")]
+        public string getDataSourceList() {
+            // Needs no session: the list is what a login dialog offers before anyone signs in.
+            object[] results = this.Invoke("getDataSourceList", new object[0]);
+            return ((string)(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapRpcMethodAttribute("", RequestNamespace="http://ibm.com", ResponseNamespace="http://ibm.com")]
+        [return: System.Xml.Serialization.SoapElementAttribute("loginReturn")]
+        public string login(string userName, string password, string dataSource, string language) {
+            // The reply is the service id that later calls carry in the "id" header.
+            object[] results = this.Invoke("login", new object[] {
+                        userName,
+                        password,
+                        dataSource,
+                        language});
+            return ((string)(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapRpcMethodAttribute("", RequestNamespace="http://ibm.com", ResponseNamespace="http://ibm.com")]
+        [return: System.Xml.Serialization.SoapElementAttribute("hostLoginReturn")]
+        public string hostLogin(string userName, string hostName, string hostUserName, string hostPassword, string dataSource, string password, string language) {
+            // A host signs in on behalf of its own user; the server checks the host's account.
+            object[] results = this.Invoke("hostLogin", new object[] {
+                        userName,
+                        hostName,
+                        hostUserName,
+                        hostPassword,
+                        dataSource,
+                        password,
+                        language});
+            return ((string)(results[0]));
+        }
+        
         [System.Web.Services.Protocols.SoapHeaderAttribute("id", Direction=System.Web.Services.Protocols.SoapHeaderDirection.In)]
         [System.Web.Services.Protocols.SoapRpcMethodAttribute("", RequestNamespace="http://ibm.com", ResponseNamespace="http://ibm.com")]
         public void logout() {
