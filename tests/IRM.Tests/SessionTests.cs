@@ -1,3 +1,4 @@
+using System.IO;
 using System.Web.Services.Protocols;
 using com.ibm.gre;
 using IRMProxies.ibm.com;
@@ -42,6 +43,18 @@ namespace IRM.Tests
                 client.id.serviceId = session.ServiceId;
                 client.logout();
                 Assert.Throws<SoapException>(() => session.getUserController().getUserId());
+            }
+        }
+
+        [Fact]
+        public void ExamplePrintsThePickListsAndLogsOut()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                StringWriter output = new StringWriter();
+                PickListExample.Program.Run(standIn.ServerNamePort, "administrator", "irm", output);
+                Assert.Equal("1\tVital record review\n2\tSecurity class\nEntries of Vital record review:\n\tMonthly\n\tQuarterly\n\tYearly\n", output.ToString().Replace("\r", ""));
+                Assert.Empty(standIn.Server.Store.Sessions);
             }
         }
     }
