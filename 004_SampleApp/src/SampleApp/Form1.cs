@@ -1180,12 +1180,12 @@ namespace SampleApp
                     // If more than one allowed component target the person
                     if (targetList.Count > 1)
                     {
-                        AllowedTargetsForm ret = new AllowedTargetsForm(targetList);
-                        DialogResult retRes = ret.ShowDialog(this);
+                        AllowedTargetsForm targetsForm = new AllowedTargetsForm(targetList);
+                        DialogResult retRes = targetsForm.ShowDialog(this);
 
                         if (retRes == DialogResult.OK)
                         {
-                            nSelectedFlPlnCmpntDefID = ret.FlPlnCmpntDefTgtID;
+                            nSelectedFlPlnCmpntDefID = targetsForm.FlPlnCmpntDefTgtID;
                         }
                     }
                     else
