@@ -163,12 +163,14 @@ namespace IRM.Tests
 
         /// <summary>
         /// A new window with the test host's settings, pointed at this test's stand-in. Mono's web
-        /// services client switches the process to its web configuration on its first call, which
-        /// has no appSettings; the program reads its settings before any call, so the client
-        /// configuration is put back first for Form1 to read them as it does at its start.
+        /// services client switches the process to its web configuration on its first call (here
+        /// or in a test running beside), which has no appSettings; the program reads its settings
+        /// before any call, so once that switch is done the client configuration is put back for
+        /// Form1 to read them as it does at its start.
         /// </summary>
         private Form1 NewForm1()
         {
+            new ClientSession(s.ServerNamePort).getDataSourceList();
             Type configuration = Type.GetType("System.Configuration.ConfigurationManager, System.Configuration, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a");
             configuration.GetMethod("ChangeConfigurationSystem", BindingFlags.NonPublic | BindingFlags.Static)
                 .Invoke(null, new object[] { Activator.CreateInstance(configuration.Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true) });
