@@ -27,6 +27,8 @@ namespace IRMSysTray {
 
     protected override void Dispose( bool disposing ) {
       if( disposing ) {
+        // Mono's NotifyIcon(IContainer) does not join the container, so it is disposed here.
+        notifyIcon.Dispose();
         if(components != null) {
           components.Dispose();
         }
