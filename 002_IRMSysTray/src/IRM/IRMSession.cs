@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Configuration;
 using System.Xml;
 using System.Web.Services.Protocols;
 
@@ -15,7 +16,11 @@ namespace IRM {
 
     private bool slaveLogin = false;
 
-    public IRMSession() : base((string)new System.Configuration.AppSettingsReader().GetValue("IRMSession.m_serverNamePort", typeof(string))) {
+    /// <summary>
+    /// Reads the server from the App.config file itself each time, so a value saved while the
+    /// process runs (as the tests do) is seen: Mono's RefreshSection does not reload AppSettings.
+    /// </summary>
+    public IRMSession() : base(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["IRMSession.m_serverNamePort"].Value) {
     }
 
     /// <summary>
