@@ -4,6 +4,10 @@ using System.Net;
 using System.Net.Sockets;
 using com.ibm.gre;
 
+// The tests that make forms share one message loop thread under Mono, and SampleApp reads its
+// settings through the process configuration, so test classes run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace IRM.Tests
 {
     /// <summary>
