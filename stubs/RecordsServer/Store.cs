@@ -260,11 +260,13 @@ namespace RecordsServer
         {
             string delimiter = ConfigValue("sysFullPathLevelDelimiter");
             string path = "";
-            for (long id = componentId; id != 0; id = ParentOf(viewId, id))
+            for (long id = componentId; id != 0; )
             {
-                if (ParentOf(viewId, id) == -1)
+                long parentId = ParentOf(viewId, id);
+                if (parentId == -1)
                     throw new FaultException("File plan component " + componentId + " is not in view " + viewId);
                 path = delimiter + FindComponent(id).Name + path;
+                id = parentId;
             }
             return ConfigValue("sysFullPathPrefix") + FindView(viewId).Name + path;
         }
