@@ -9,6 +9,7 @@ using com.ibm.gre;
 using RecordsServer;
 using SampleApp;
 using Xunit;
+using static IRM.Tests.FormDriver;
 
 namespace IRM.Tests
 {
@@ -18,7 +19,6 @@ namespace IRM.Tests
     /// </summary>
     public class SampleAppTests : IDisposable
     {
-        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         private readonly StandIn s = new StandIn();
 
         public void Dispose()
@@ -26,16 +26,6 @@ namespace IRM.Tests
             foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
                 open.Dispose();
             s.Dispose();
-        }
-
-        private static T Get<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, Private).GetValue(o);
-        }
-
-        private static void Call(object o, string handler)
-        {
-            o.GetType().GetMethod(handler, Private).Invoke(o, new object[] { null, EventArgs.Empty });
         }
 
         private static void Click(object f, string button)
@@ -81,79 +71,6 @@ namespace IRM.Tests
         private static TextBox Box(Form f, string name)
         {
             return (TextBox)f.Controls.Find(name, true)[0];
-        }
-
-        /// <summary>
-        /// A step of Drive: an action for the next open form of a type.
-        /// </summary>
-        private static KeyValuePair<Func<Form, bool>, Action<Form>> On<T>(Action<T> action) where T : Form
-        {
-            return new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T, f => action((T)f));
-        }
-
-        /// <summary>
-        /// A step for a form of one of the toolkit's own dialogs, known by its type's name.
-        /// </summary>
-        private static KeyValuePair<Func<Form, bool>, Action<Form>> OnDialog(string typeName, Action<Form> action)
-        {
-            return new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == typeName, action);
-        }
-
-        /// <summary>
-        /// Answers a message box with the button of that text.
-        /// </summary>
-        private static KeyValuePair<Func<Form, bool>, Action<Form>> Answer(string button)
-        {
-            return OnDialog("MessageBoxForm", f => f.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick());
-        }
-
-        /// <summary>
-        /// Runs the steps in order from a timer as their forms come up, each posted to the form so
-        /// a dialog it opens does not hold the timer. Disposing checks that every step ran; after
-        /// 20 s any dialog still open is cancelled, so a missing form fails the test.
-        /// </summary>
-        private sealed class Driver : IDisposable
-        {
-            private readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> m_steps;
-            private readonly Timer m_timer = new Timer();
-            private readonly DateTime m_deadline = DateTime.Now.AddSeconds(20);
-            private Form m_last;            // the form the last step acted on, until it is hidden
-
-            public Driver(KeyValuePair<Func<Form, bool>, Action<Form>>[] steps)
-            {
-                m_steps = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>(steps);
-                m_timer.Interval = 50;
-                m_timer.Tick += Tick;
-                m_timer.Start();
-            }
-
-            private void Tick(object sender, EventArgs e)
-            {
-                List<Form> open = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
-                if (DateTime.Now > m_deadline)
-                    foreach (Form f in open.Where(f => f.Modal))
-                        f.DialogResult = DialogResult.Cancel;
-                if (m_steps.Count == 0)
-                    return;
-                Form form = open.LastOrDefault(f => f != m_last && m_steps.Peek().Key(f));
-                if (form == null)
-                    return;
-                Action<Form> action = m_steps.Dequeue().Value;
-                m_last = form;
-                form.VisibleChanged += delegate { if (m_last == form) m_last = null; };
-                form.BeginInvoke((MethodInvoker)delegate { action(form); });
-            }
-
-            public void Dispose()
-            {
-                m_timer.Dispose();
-                Assert.Empty(m_steps);
-            }
-        }
-
-        private static Driver Drive(params KeyValuePair<Func<Form, bool>, Action<Form>>[] steps)
-        {
-            return new Driver(steps);
         }
 
         private static Action<LoginForm> SignIn(string password)
@@ -477,7 +394,7 @@ namespace IRM.Tests
             session.getFilePlanComponentController().deleteFilePlanComponent(104, 1);
             session.getFilePlanComponentController().deleteFilePlanComponent(107, 1);
             CommonTasks.Refresh(session, budgets, 1, 102, false, false);
-            Assert.Equal(1, budgets.Nodes.Count);
+            Assert.Single(budgets.Nodes);
             CommonTasks.Refresh(session, budgets, 1, 102, false, true);
             Assert.Empty(budgets.Nodes);
             CommonTasks.Refresh(session, audit, 1, 106, false, false);

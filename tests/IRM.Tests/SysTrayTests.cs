@@ -2,13 +2,13 @@ using System;
 using System.Configuration;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Web.Services.Protocols;
 using System.Windows.Forms;
 using com.ibm.gre;
 using IRMProxies.ibm.com;
 using IRMSysTray;
 using Xunit;
+using static IRM.Tests.FormDriver;
 
 namespace IRM.Tests
 {
@@ -33,16 +33,6 @@ namespace IRM.Tests
             m_standIn.Dispose();
         }
 
-        private static object Call(object form, string method, params object[] args)
-        {
-            return form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
-        }
-
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         private static frmSysTray Start()
         {
             frmSysTray tray = new frmSysTray();
@@ -52,47 +42,20 @@ namespace IRM.Tests
 
         private static string[] Menu(frmSysTray tray)
         {
-            Call(tray, "contextMenu_Popup", tray, EventArgs.Empty);
-            return Field<ContextMenu>(tray, "contextMenu").MenuItems.Cast<MenuItem>().Select(m => m.Text).ToArray();
+            Call(tray, "contextMenu_Popup");
+            return Get<ContextMenu>(tray, "contextMenu").MenuItems.Cast<MenuItem>().Select(m => m.Text).ToArray();
         }
 
         private static void LeftClick(frmSysTray tray)
         {
-            Call(tray, "notifyIcon_MouseUp", tray, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-        }
-
-        /// <summary>
-        /// Runs action, which shows a modal dialog, while a timer plays the user: each step gets
-        /// the visible form on top once it is another one than the last step's.
-        /// </summary>
-        private static void WhileModal(Action action, params Action<Form>[] steps)
-        {
-            int next = 0, ticks = 0;
-            Form last = null;
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                Form top = Application.OpenForms[Application.OpenForms.Count - 1];
-                if (next < steps.Length && top != last && top.Visible)
-                {
-                    last = top;
-                    top.BeginInvoke(steps[next++], top);
-                }
-                else if (++ticks > 100 && top.Visible)
-                    top.Close();
-            };
-            timer.Start();
-            action();
-            timer.Dispose();
-            Assert.Equal(steps.Length, next);
+            Call(tray, "notifyIcon_MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
         }
 
         private static void SignIn(Form login, string userName, string password)
         {
-            Field<TextBox>(login, "txtUserName").Text = userName;
-            Field<TextBox>(login, "txtPassword").Text = password;
-            Field<Button>(login, "btnOK").PerformClick();
+            Get<TextBox>(login, "txtUserName").Text = userName;
+            Get<TextBox>(login, "txtPassword").Text = password;
+            Get<Button>(login, "btnOK").PerformClick();
         }
 
         [Fact]
@@ -101,7 +64,7 @@ namespace IRM.Tests
             using (frmSysTray tray = Start())
             {
                 Assert.False(tray.Visible);
-                Assert.True(Field<NotifyIcon>(tray, "notifyIcon").Visible);
+                Assert.True(Get<NotifyIcon>(tray, "notifyIcon").Visible);
                 Assert.Equal(new[] { "Login", "Exit" }, Menu(tray));
             }
         }
@@ -115,14 +78,14 @@ namespace IRM.Tests
                 StringWriter log = new StringWriter();
                 Console.SetError(log);
                 Form shown = null;
-                WhileModal(() => Call(tray, "mnuLogin_Click", tray, EventArgs.Empty),
-                    login => SignIn(login, "administrator", "wrong"),
-                    box => { shown = box; box.Close(); },
-                    login => SignIn(login, "administrator", "irm"));
+                using (Drive(On<frmLogin>(login => SignIn(login, "administrator", "wrong")),
+                             OnDialog("MessageBoxForm", box => { shown = box; box.Close(); }),
+                             On<frmLogin>(login => SignIn(login, "administrator", "irm"))))
+                    Call(tray, "mnuLogin_Click");
                 Console.SetError(error);
                 Assert.IsNotType<frmLogin>(shown);
                 Assert.Contains("Login failed", log.ToString());
-                Assert.Equal("administrator", Field<IRMSession>(tray, "session").UserName);
+                Assert.Equal("administrator", Get<IRMSession>(tray, "session").UserName);
                 Assert.Equal(new[] { "Logout", "Exit" }, Menu(tray));
             }
         }
@@ -132,15 +95,16 @@ namespace IRM.Tests
         {
             using (frmSysTray tray = Start())
             {
-                WhileModal(() => LeftClick(tray), login => SignIn(login, "clerk", "clerk"));
+                using (Drive(On<frmLogin>(login => SignIn(login, "clerk", "clerk"))))
+                    LeftClick(tray);
                 LeftClick(tray);
-                frmSysTrayInfo info = Field<frmSysTrayInfo>(tray, "details");
+                frmSysTrayInfo info = Get<frmSysTrayInfo>(tray, "details");
                 Assert.Equal(new[] { "IRMDB", "clerk" }, info.Details.Panels.Cast<StatusBarPanel>().Select(p => p.Text).ToArray());
-                Call(info, "statusBar_Click", info, EventArgs.Empty);
+                Call(info, "statusBar_Click");
                 Assert.True(info.IsDisposed);
-                Assert.Null(Field<frmSysTrayInfo>(tray, "details"));
+                Assert.Null(Get<frmSysTrayInfo>(tray, "details"));
                 LeftClick(tray);
-                Assert.True(Field<frmSysTrayInfo>(tray, "details").Visible);
+                Assert.True(Get<frmSysTrayInfo>(tray, "details").Visible);
             }
         }
 
@@ -148,12 +112,14 @@ namespace IRM.Tests
         public void LogoutOffersLoginAgainAndExitLogsOutAndEnds()
         {
             frmSysTray tray = Start();
-            WhileModal(() => Call(tray, "mnuLogin_Click", tray, EventArgs.Empty), login => SignIn(login, "clerk", "clerk"));
-            Call(tray, "mnuLogout_Click", tray, EventArgs.Empty);
+            using (Drive(On<frmLogin>(login => SignIn(login, "clerk", "clerk"))))
+                Call(tray, "mnuLogin_Click");
+            Call(tray, "mnuLogout_Click");
             Assert.Equal(new[] { "Login", "Exit" }, Menu(tray));
-            WhileModal(() => Call(tray, "mnuLogin_Click", tray, EventArgs.Empty), login => SignIn(login, "clerk", "clerk"));
-            string serviceId = Field<IRMSession>(tray, "session").ServiceId;
-            Call(tray, "mnuExit_Click", tray, EventArgs.Empty);
+            using (Drive(On<frmLogin>(login => SignIn(login, "clerk", "clerk"))))
+                Call(tray, "mnuLogin_Click");
+            string serviceId = Get<IRMSession>(tray, "session").ServiceId;
+            Call(tray, "mnuExit_Click");
             Assert.True(tray.IsDisposed);
             UserControllerEJBService user = new UserControllerEJBService(serviceId, "http://" + m_standIn.ServerNamePort + "/IRMWebServices/services/UserControllerEJB");
             Assert.Throws<SoapException>(() => user.getUserId());
