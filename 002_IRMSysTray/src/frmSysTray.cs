@@ -120,7 +120,12 @@ namespace IRMSysTray {
         Event.Log(exc, true);
       }
 
-      // This is reached after an exception too, so a failed login never blocks later ones.
+      // This is reached after an exception too, so a failed login never blocks later ones, and
+      // the closed dialog is released.
+      if( login != null ) {
+
+        login.Dispose();
+      }
       login = null;
     }
 

@@ -39,6 +39,9 @@ namespace IRM.Tests
                 Assert.Equal(new[] { 33, 33, 33 }, new[] { rl.getPercentageColumnWidth(0), rl.getPercentageColumnWidth(1), rl.getPercentageColumnWidth(2) });
                 Assert.Equal(3, rl.ItemCount);
                 Assert.Equal("Audit binder", rl.getItemByRowColumnIndex(2, 1));
+                IRMResultList fresh = new IRMResultList(session.getQueryController().runListing(0, query));
+                Assert.Equal(new[] { 33, 33, 33 }, new[] { fresh.getPercentageColumnWidth(0), fresh.getPercentageColumnWidth(1), fresh.getPercentageColumnWidth(2) });
+                Assert.Equal("Audit binder", new IRMResultList(session.getQueryController().runListing(0, query)).getItemByRowColumnIndex(2, 1));
                 Assert.Equal("106", rl.getItemByFlPlnCmpntAttrDefColNm(2, "PrimaryKey"));
                 Assert.Throws<Exception>(() => rl.AddColumn("NoSuchColumn"));
             }

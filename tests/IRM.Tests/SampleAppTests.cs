@@ -134,6 +134,9 @@ namespace IRM.Tests
         [Fact]
         public void BrowsingLoadsChildrenAndListsContents()
         {
+            ClientSession other = s.Login();
+            long rd = other.getFilePlanComponentController().addFilePlanComponent(2, "<Fields><Field FlPlnCmpntAttrDefColNm=\"FlPlnCmpntNm\">R&amp;D</Field></Fields>", 110);
+            other.getFilePlanComponentController().addFilePlanComponent(3, "<Fields><Field FlPlnCmpntAttrDefColNm=\"FlPlnCmpntNm\">Plan</Field></Fields>", rd);
             Form1 f = Start();
             TreeView tv = Get<TreeView>(f, "tvFilePlan");
             ListView lv = Get<ListView>(f, "lvComponents");
@@ -143,6 +146,8 @@ namespace IRM.Tests
             Assert.Equal(new[] { "Budgets 2020", "Budgets 2025", "Audit binder" }, Names(lv));
             tv.SelectedNode = tv.Nodes[0];
             Assert.Equal(new[] { "Corporate", "Legal", "Offsite Storage" }, Names(lv));
+            tv.SelectedNode = Path(tv, "Corporate", "Human Resources", "R&D");
+            Assert.Equal(new[] { "Plan" }, Names(lv));
         }
 
         [Fact]
@@ -151,6 +156,10 @@ namespace IRM.Tests
             Form1 f = Start();
             TreeView tv = Get<TreeView>(f, "tvFilePlan");
             tv.SelectedNode = Path(tv, "Corporate", "Finance");
+            int count = Store.Components.Count;
+            using (Drive(On<AllowedTargetsForm>(a => Click(a, "btnCancel"))))
+                Call(f, "mnuAddTreeItemTarget_Click");
+            Assert.Equal(count, Store.Components.Count);
             using (Drive(On<AllowedTargetsForm>(a => { Get<ListBox>(a, "lstTargets").SelectedItem = "Binder"; Click(a, "btnOK"); }),
                          On<ComponentForm>(c => { Box(c, "FlPlnCmpntNm").Text = "Tax binder"; Click(c, "btnOK"); })))
                 Call(f, "mnuAddTreeItemTarget_Click");

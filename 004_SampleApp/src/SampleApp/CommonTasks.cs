@@ -26,8 +26,8 @@ namespace SampleApp
             long uID = 0;
             string fullPath = session.getNavigationController().getFullPathById(nFlPlnCmpntID,nFlPlnViewID,1);
             // BlockSize 0 with IncludeCount 1 is sent as is to the query controller; the scope is
-            // the component's full path in view nFlPlnViewID.
-            string query = "<ListingQuery><Scope>"+ fullPath +"</Scope><RetrievePartitions>0</RetrievePartitions><SortFields /><BlockStart>0</BlockStart><BlockSize>0</BlockSize><IncludeCount>1</IncludeCount></ListingQuery>";  
+            // the component's full path in view nFlPlnViewID, escaped as XML text.
+            string query = "<ListingQuery><Scope>"+ System.Security.SecurityElement.Escape(fullPath) +"</Scope><RetrievePartitions>0</RetrievePartitions><SortFields /><BlockStart>0</BlockStart><BlockSize>0</BlockSize><IncludeCount>1</IncludeCount></ListingQuery>";  
             String result = session.getQueryController().runListing(uID, query);
             IRMResultList rl = new IRMResultList(result);
             DisplayResultList(lv, rl, nFlPlnViewID);

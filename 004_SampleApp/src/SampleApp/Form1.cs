@@ -1187,6 +1187,8 @@ namespace SampleApp
                         {
                             nSelectedFlPlnCmpntDefID = targetsForm.FlPlnCmpntDefTgtID;
                         }
+                        else
+                            return;
                     }
                     else
                     {
@@ -2037,15 +2039,15 @@ namespace SampleApp
                 // Need to validate the contents of the text box
                 //
                 System.Text.RegularExpressions.Regex rx = new System.Text.RegularExpressions.Regex(@"^\d+$");
-                  // Only digits are accepted, so signs, spaces and hex values are rejected before
-                  // conversion.
-                  if(!rx.IsMatch(newForm.TextBox1))
+                  // Only digits within the int range are accepted, so signs, spaces and hex values
+                  // are rejected before conversion.
+                  int myctrlMask;
+                  if(!rx.IsMatch(newForm.TextBox1) || !int.TryParse(newForm.TextBox1, out myctrlMask))
                     {
                         MessageBox.Show(@"You should enter one integer for the control mask value");
                         return;
                   }
 
-                 int myctrlMask = Convert.ToInt32(newForm.TextBox1);
                  string goodConstants = IRMAttrCntrlMsk.toStringRepresentation(myctrlMask);
                  newForm.TextBox2 = goodConstants;
                  newForm.ShowDialog(this);

@@ -92,8 +92,9 @@ namespace com.ibm.gre
 
 		public int getPercentageColumnWidth(int index)
 		{
-			// Widths come only from the columns already selected; makeColumnsArray is not run
-			// here, so asking for a width first on an empty selection ends in an index error.
+			// The visible columns are loaded first, so a width asked for before any other getter
+			// is computed over them.
+			makeColumnsArray();
 			makeColumnWidths();
 			Column column = (Column)m_SelectedColumns[index];
 			return column.PercentWidth;
@@ -118,8 +119,7 @@ namespace com.ibm.gre
 
 		public string getItemByRowColumnIndex(int row, int column)
 		{
-			// The selection is read as it stands with no call to makeColumnsArray, so ColumnCount
-			// or a caption getter has to run first whenever no column was added by hand.
+			makeColumnsArray();
 			Column col = (Column)m_SelectedColumns[column];
 			XmlAttribute attr = (XmlAttribute)m_Items.Item(row).Attributes.GetNamedItem(col.FlPlnCmpntAttrDefColNm);
 			if (attr == null) 
