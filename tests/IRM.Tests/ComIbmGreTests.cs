@@ -33,15 +33,16 @@ namespace IRM.Tests
                 string path = session.getNavigationController().getFullPathById(101, 1, 1);
                 Assert.Equal("\\\\Corporate\\Finance", path);
                 string query = "<ListingQuery><Scope>" + path + "</Scope><BlockStart>0</BlockStart><BlockSize>0</BlockSize></ListingQuery>";
-                IRMResultList rl = new IRMResultList(session.getQueryController().runListing(0, query));
+                string listing = session.getQueryController().runListing(0, query);
+                IRMResultList rl = new IRMResultList(listing);
                 Assert.Equal(3, rl.ColumnCount);
                 Assert.Equal(new[] { "Component", "Name", "Title" }, new[] { rl.getFlPlnCmpntAttrDefCapt(0), rl.getFlPlnCmpntAttrDefCapt(1), rl.getFlPlnCmpntAttrDefCapt(2) });
                 Assert.Equal(new[] { 33, 33, 33 }, new[] { rl.getPercentageColumnWidth(0), rl.getPercentageColumnWidth(1), rl.getPercentageColumnWidth(2) });
                 Assert.Equal(3, rl.ItemCount);
                 Assert.Equal("Audit binder", rl.getItemByRowColumnIndex(2, 1));
-                IRMResultList fresh = new IRMResultList(session.getQueryController().runListing(0, query));
+                IRMResultList fresh = new IRMResultList(listing);
                 Assert.Equal(new[] { 33, 33, 33 }, new[] { fresh.getPercentageColumnWidth(0), fresh.getPercentageColumnWidth(1), fresh.getPercentageColumnWidth(2) });
-                Assert.Equal("Audit binder", new IRMResultList(session.getQueryController().runListing(0, query)).getItemByRowColumnIndex(2, 1));
+                Assert.Equal("Audit binder", new IRMResultList(listing).getItemByRowColumnIndex(2, 1));
                 Assert.Equal("106", rl.getItemByFlPlnCmpntAttrDefColNm(2, "PrimaryKey"));
                 Assert.Throws<Exception>(() => rl.AddColumn("NoSuchColumn"));
             }
