@@ -41,7 +41,7 @@ namespace IRMProxies.ibm.com {
                         dataType});
             // Convert.ToInt64 throws if the reply is null or not numeric. It normalizes whatever
             // numeric type the deserializer produced, so callers can unbox the result as long.
-            return ((object)(System.Convert.ToInt64(results[0])));
+            return System.Convert.ToInt64(results[0]);
         }
         
         [System.Web.Services.Protocols.SoapHeaderAttribute("id", Direction=System.Web.Services.Protocols.SoapHeaderDirection.In)]

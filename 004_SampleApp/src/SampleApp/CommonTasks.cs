@@ -93,7 +93,7 @@ namespace SampleApp
             IRMFields irmFields = new IRMFields(fields);
             irmFields.hideSecurityFields();
             irmFields.inactivateSecurityFields();
-            ComponentForm cf = new ComponentForm(session, irm, parent, irmFields, 3);
+            ComponentForm cf = new ComponentForm(session, irm, parent, irmFields, ComponentForm.VIEW);
             cf.ShowDialog(parent);
 
         }
@@ -159,7 +159,7 @@ namespace SampleApp
                    FlPlnCmpntIDObject = rl.getItemByFlPlnCmpntAttrDefColNm(i, "TS_FlPlnCmpnt.FlPlnCmpntID");
                 FlPlnCmpntID = Convert.ToInt64(FlPlnCmpntIDObject);
 
-                IRMComponent irm = new IRMComponent((long)FlPlnCmpntID, FlPlnCmpntNm, FlPlnCmpntTtl, FlPlnCmpntDefID, FlPlnCmpntDefNm, nFlPlnViewID);
+                IRMComponent irm = new IRMComponent(FlPlnCmpntID, FlPlnCmpntNm, FlPlnCmpntTtl, FlPlnCmpntDefID, FlPlnCmpntDefNm, nFlPlnViewID);
                 item.Tag = irm;
             }
         }
@@ -243,7 +243,7 @@ namespace SampleApp
                     // PrimaryKey must be present and numeric.
                     FlPlnCmpntDefID = Convert.ToInt32(rl.getItemByFlPlnCmpntAttrDefColNm(i, "ObjectType"));
                     FlPlnCmpntID = Convert.ToInt64(rl.getItemByFlPlnCmpntAttrDefColNm(i, "PrimaryKey"));
-                    IRMComponent irm = new IRMComponent((long)FlPlnCmpntID, FlPlnCmpntNm, FlPlnCmpntTtl, FlPlnCmpntDefID, FlPlnCmpntDefNm, nFlPlnViewID);
+                    IRMComponent irm = new IRMComponent(FlPlnCmpntID, FlPlnCmpntNm, FlPlnCmpntTtl, FlPlnCmpntDefID, FlPlnCmpntDefNm, nFlPlnViewID);
                     item.Tag = irm;
                 }
             }
@@ -276,7 +276,7 @@ namespace SampleApp
                         // Definition ID -13 marks a file plan view row, deleted through the design
                         // controller; positive IDs are components. Other values are neither
                         // confirmed by name nor deleted, yet are still removed from the list.
-                        if (irm.FlPlnCmpntDefID == -13)
+                        if (irm.FlPlnCmpntDefID == IRMComponent.VIEW)
                             mssg = "Delete File Plan View: " + irm.FlPlnViewNm;
                         DialogResult dr = MessageBox.Show(parent, mssg, "Component Operations", MessageBoxButtons.YesNo);
                         if (dr == DialogResult.No)
@@ -290,7 +290,7 @@ namespace SampleApp
                     {
                         if (irm.FlPlnCmpntDefID > 0)
                             session.getFilePlanComponentController().deleteFilePlanComponent(irm.FlPlnCmpntID, 1);
-                        if (irm.FlPlnCmpntDefID == -13)
+                        if (irm.FlPlnCmpntDefID == IRMComponent.VIEW)
                             session.getFilePlanDesignController().deleteFilePlanView(irm.FlPlnViewID);
                     }
                     catch (WebException we)
@@ -440,7 +440,7 @@ namespace SampleApp
                     IRMComponent irmPlan = new IRMComponent(pvid, pn);
                     // Same positional merge as Refresh: past the end of the existing nodes the
                     // view is appended, otherwise a differing ID means a new view inserted at i.
-                    if (((nodes.Count - 1) < i) == true)
+                    if ((nodes.Count - 1) < i)
                     {
                         TreeNode tnPlan = new TreeNode(pn);
                         tnPlan.ImageIndex = 1;
@@ -526,7 +526,7 @@ namespace SampleApp
                         IRMComponent irmTarget = new IRMComponent(nl.Item(i));
                         // True once i runs past the last existing child, so every remaining server
                         // item is appended via Insert at the end.
-                        if (((nodes.Count - 1) < i) == true)
+                        if ((nodes.Count - 1) < i)
                         {
                             TreeNode tnTarget = new TreeNode(irmTarget.FlPlnCmpntNm);
                             tnTarget.Tag = irmTarget;

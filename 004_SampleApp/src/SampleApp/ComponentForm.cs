@@ -17,7 +17,7 @@ namespace SampleApp
     {
         public const int ADD = 1;
         public const int EDIT = 2;
-        private const int VIEW = 3;             // read-only viewing, as viewSeletedItem passes it
+        public const int VIEW = 3;              // read-only viewing, as viewSeletedItem passes it
 
         private ClientSession m_session;
         private IRMComponent m_irm;
